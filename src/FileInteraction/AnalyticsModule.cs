@@ -1,0 +1,250 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Text;
+using PeptideVariabilityProgram.ProjectSpecificObjects;
+
+namespace PeptideVariabilityProgram.FileInteraction
+{
+    // AnalyticsModule is a static class used for algorithmic analysis of the string data (or numerical if available) of the raw data loaded. 
+    // Note: the structures used for raw data storage are located in the ProjectSpecificOjbects Folder
+    public static class AnalyticsModule
+    {
+        // Ensures that the loaded fragment result entries have corresponding library entries to handle variablity output, 
+        // returns True/False whether or not every fragment result has exactly one corresponding library entry
+        public static bool DoesEveryLoadedFragmentResultHaveACorespondingLibraryEntry(List<FragmentResult> fragmentResults, List<OligopeptideLibraryEntry> peptideLibrary)
+        {
+            foreach (FragmentResult fr in fragmentResults)
+            {
+                // No match and more than one match both fail, so duplicate library accession
+                // numbers are rejected as well as missing ones.
+                if (peptideLibrary.Where(x => x.AccentionNumber == fr.accentionNumber).Count<OligopeptideLibraryEntry>() != 1)
+                {
+                    return false;
+                }
+            }
+            // An empty fragment result list passes.
+            return true;
+        }
+
+        // Returns a completed FragmentAnalyticsResult entry for the fragment results passed in
+        public static FragmentAnalyticsResult OccuranceBasedAnalytics(FragmentResult fr)
+        {
+            FragmentAnalyticsResult result = new FragmentAnalyticsResult();
+            result.AccentionNumber = fr._multiDigitAccentionNumber;
+            foreach (FragmentTimeline ft in fr.fragmentTimelines)
+            {
+                // One entry per distinct sequence, so timelines that share a sequence add to the
+                // same counts.
+                if (!result.sequenceToTimeToNumberOfOccurancesDictionary.Keys.Contains(ft.Sequence))
+                {
+                    result.sequenceToTimeToNumberOfOccurancesDictionary.Add(ft.Sequence, new FragmentAnalyticsOccurance());
+                }
+                foreach (KeyValuePair<int, FragmentTimepoint> ftt in ft.timepoints)
+                {
+                    if (!result.sequenceToTimeToNumberOfOccurancesDictionary[ft.Sequence].timepointToNumberOfOccurancesDictionary.Keys.Contains(ftt.Key))
+                    {
+                        // Every timepoint gets a key, even with no positive score, so it shows up
+                        // with a count of 0.
+                        result.sequenceToTimeToNumberOfOccurancesDictionary[ft.Sequence].timepointToNumberOfOccurancesDictionary.Add(ftt.Key, 0);
+                    }
+                    if (ftt.Value.Score > 0)
+                    {
+                        result.sequenceToTimeToNumberOfOccurancesDictionary[ft.Sequence].timepointToNumberOfOccurancesDictionary[ftt.Key]++;
+                    }
+                }
+                foreach (FragmentTimepoint nec in ft.NEControls)
+                {
+                    if (nec.Score > 0)
+                    {
+                        result.sequenceToTimeToNumberOfOccurancesDictionary[ft.Sequence].NECOccurances++;
+                    }
+                    string[] exp_splits = nec.SampleName.Split(new char[]
+                    {
+                        '_'
+                    });
+                    // A control counts as experiment-matched when the first '_' segment of its
+                    // sample name contains the first '_' segment of the timeline's first timepoint
+                    // sample name. For example, "A1_neg" matches "A1_t0". First throws if the
+                    // timeline has no timepoints.
+                    if (exp_splits.Count<string>() > 0 && ft.timepoints.First<KeyValuePair<int, FragmentTimepoint>>().Value.SampleName.Split(new char[]
+                    {
+                        '_'
+                    }).Count<string>() > 0 && exp_splits[0].Contains(ft.timepoints.First<KeyValuePair<int, FragmentTimepoint>>().Value.SampleName.Split(new char[]
+                    {
+                        '_'
+                    })[0]) && nec.Score > 0)
+                    {
+                        result.sequenceToTimeToNumberOfOccurancesDictionary[ft.Sequence].experimentalMatchedNECOccurances++;
+                    }
+                }
+            }
+            return result;
+        }
+
+        // Returns the cleavage sites of the sequence within its parent sequence from the peptide library
+        public static List<int> GetCleavageSites(string sequence, string accentionNumber, List<OligopeptideLibraryEntry> peptideLibrary)
+        {
+            List<int> returnList = new List<int>();
+            if (sequence != "")
+            {
+                // First throws when no entry has this accession number, and takes the first when
+                // several do.
+                string parentSequence = peptideLibrary.Where(p => p.AccentionNumber == accentionNumber).Select<OligopeptideLibraryEntry, string>(delegate(OligopeptideLibraryEntry p)
+                {
+                    return p.Sequence;
+                }).First<string>();
+                int from = -1;
+                int to = -1;
+                for (int k = 0; k < parentSequence.Count<char>(); k++)
+                {
+                    // Only the first matching position is used, because the loop breaks on a
+                    // match.
+                    if (sequence[0] == parentSequence[k] || (parentSequence[k] == 'M' && sequence[0] == 'L'))
+                    {
+                        bool matchPossible = true;
+                        for (int j = 0; j < sequence.Length && k + j < parentSequence.Length; j++)
+                        {
+                            if (parentSequence[k + j] != sequence[j] && parentSequence[k + j] != 'M' && sequence[j] != 'L')
+                            {
+                                matchPossible = false;
+                            }
+                        }
+                        if (matchPossible)
+                        {
+                            from = k;
+                            to = k + sequence.Length;
+                            break;
+                        }
+                    }
+                }
+                // A fragment starting at 0 or ending at the parent's end has no cleavage on that
+                // side. For example, with parent "ABCDEFG" and fragment "CDE", the sites are 2 and
+                // 5.
+                if (from > 0)
+                {
+                    returnList.Add(from);
+                }
+                if (to > 0 && to < parentSequence.Length)
+                {
+                    returnList.Add(to);
+                }
+            }
+            return returnList;
+        }
+
+        // Returns whether or not the sequences supplied match position by position, where an L in the experimental sequence or an M in the parent sequence matches any residue.
+        public static bool DoSequencesMatch(string experimentalSequence, string parentSequence)
+        {
+            if (experimentalSequence.Length != parentSequence.Length)
+            {
+                return false;
+            }
+            for (int i = 0; i < parentSequence.Length; i++)
+            {
+                if (experimentalSequence[i] != parentSequence[i] && experimentalSequence[i] != 'L' && parentSequence[i] != 'M')
+                {
+                    return false;
+                }
+            }
+            return true;
+        }
+
+        // Returns the cleaved bond string trimmed or padded with X on each side of the cleavage location
+        public static string GetPaddedCleavageSiteString(string cleavedBondString, int cleavageLocation, int righthPaddingLength, int leftPaddingLength)
+        {
+            StringBuilder sb = new StringBuilder(cleavedBondString);
+            // Worked example: "ABCDEF" at location 2 with right 3 and left 1 trims to "ABCDE" and
+            // then to "BCDE". Right 6 would append "XX". A length of 0 or less leaves that side
+            // untouched.
+            int sbRightLength = sb.Length - cleavageLocation;
+            int sbLeftLength = cleavageLocation;
+            // The right side is done first, because trimming or padding the left shifts
+            // cleavageLocation.
+            if (righthPaddingLength > 0)
+            {
+                if (righthPaddingLength < sbRightLength)
+                {
+                    sb.Remove(cleavageLocation + righthPaddingLength, sb.Length - (cleavageLocation + righthPaddingLength));
+                }
+                else
+                {
+                    for (int i = 0; i < righthPaddingLength - sbRightLength; i++)
+                    {
+                        sb.Append('X');
+                    }
+                }
+            }
+            if (leftPaddingLength > 0)
+            {
+                if (leftPaddingLength < sbLeftLength)
+                {
+                    sb.Remove(0, sbLeftLength - leftPaddingLength);
+                }
+                else
+                {
+                    for (int j = 0; j < leftPaddingLength - sbLeftLength; j++)
+                    {
+                        sb.Insert(0, 'X');
+                    }
+                }
+            }
+            return sb.ToString();
+        }
+
+        /// <summary>
+        /// Returns the parent sequence with '^' at each cleavage site, optionally lowercasing the
+        /// segments that do not match the fragment.
+        /// </summary>
+        public static string GetParentLengthCleavageSiteString(string sequence, string parentSequence, string accentionNumber, bool lowercaseMissingSequenceElements, List<OligopeptideLibraryEntry> peptideLibrary)
+        {
+            StringBuilder returnSB = new StringBuilder(parentSequence);
+            // Inserting from the highest index down keeps the lower indices valid. For example,
+            // "ABCDEFG" with sites 2 and 5 gives "AB^CDE^FG".
+            IEnumerable<int> listToStringArrayAndSort = from x in GetCleavageSites(sequence, accentionNumber, peptideLibrary)
+                                                        orderby x descending
+                                                        select x;
+            if (listToStringArrayAndSort.Count<int>() == 0)
+            {
+                // With no sites the parent is returned unmarked and not lowercased.
+                return parentSequence;
+            }
+            foreach (int i in listToStringArrayAndSort)
+            {
+                returnSB.Insert(i, '^');
+            }
+            if (lowercaseMissingSequenceElements)
+            {
+                string[] splitter = returnSB.ToString().Split(new char[]
+                {
+                    '^'
+                });
+                StringBuilder newsb = new StringBuilder();
+                for (int j = 0; j < splitter.Length; j++)
+                {
+                    // Segments matching the fragment stay uppercase. For example, "AB^CDE^FG"
+                    // becomes "ab^CDE^fg".
+                    if (DoSequencesMatch(sequence, splitter[j]))
+                    {
+                        newsb.Append(splitter[j]);
+                    }
+                    else
+                    {
+                        newsb.Append(splitter[j].ToLower());
+                    }
+                    if (j != splitter.Length - 1)
+                    {
+                        newsb.Append('^');
+                    }
+                }
+                returnSB = newsb;
+            }
+            return returnSB.ToString();
+        }
+
+        public static double CalculateRMSD()
+        {
+            return 0.0;
+        }
+    }
+}
