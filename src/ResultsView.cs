@@ -1,9 +1,12 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 
 namespace PeptideVariabilityProgram
 {
+    using PeptideVariabilityProgram.FileInteraction;
     using PeptideVariabilityProgram.ProjectSpecificObjects;
 
     public partial class ResultsView : Form
@@ -13,10 +16,11 @@ namespace PeptideVariabilityProgram
         /// <summary>
         /// The form keeps the caller's list itself, not a copy, and binds listBox1 to it.
         /// </summary>
-        public ResultsView(List<FragmentResult> resultsList)
+        public ResultsView(List<FragmentResult> resultsList, List<OligopeptideLibraryEntry> peptideLibrary)
         {
             InitializeComponent();
             _fragmentResultsList = resultsList;
+            _peptideLibrary = peptideLibrary;
             this.listBox1.DataSource = _fragmentResultsList;
             this.listBox1.DisplayMember = "AccentionNumber";
             // The handler is attached only after binding and this reset, so neither step fires it.
@@ -30,13 +34,28 @@ namespace PeptideVariabilityProgram
             this.paddingTextBox.TextChanged += new EventHandler(paddingTextBox_TextChanged);
         }
 
+        private List<OligopeptideLibraryEntry> _peptideLibrary;
+
         #endregion
 
         #region UI Events
 
+        /// <summary>
+        /// Charts the chosen timeline: one point for each timepoint in key order, its sample name
+        /// against its score.
+        /// </summary>
         private void listBox2_SelectedIndexChanged(object sender, EventArgs e)
         {
-            
+            FragmentTimeline timeline = ((ListBox)sender).SelectedItem as FragmentTimeline;
+            this.chart1.Series[0].Points.Clear();
+            if (timeline == null)
+            {
+                return;
+            }
+            foreach (KeyValuePair<int, FragmentTimepoint> item in timeline.timepoints.OrderBy(x => x.Key))
+            {
+                this.chart1.Series[0].Points.AddXY(item.Value.SampleName, item.Value.Score);
+            }
         }
 
         private void listBox1_SelectedIndexChanged(object sender, EventArgs e)
@@ -124,7 +143,19 @@ namespace PeptideVariabilityProgram
                 return;
             }
 
+            if (AnalyticsModule.DoesEveryLoadedFragmentResultHaveACorespondingLibraryEntry(_fragmentResultsList, _peptideLibrary) == false)
+            {
+                MessageBox.Show("At least one of the data entries you have entered does not have a corresponding entry in the loaded library. Perhaps you have loaded the wrong library?");
+                return;
+            }
 
+            // The one padding is used on both sides of the cleavage, and the NECs are not separated.
+            int padding = Int32.Parse(paddingTextBox.Text);
+            using (StreamWriter SW = new StreamWriter(Path.Combine(outputLocationTextBox.Text, outputFileNameTextBox.Text + ".txt")))
+            {
+                new OutputFile().WriteDataToFile(SW, padding, padding, false, _fragmentResultsList, _peptideLibrary);
+            }
+            MessageBox.Show("File exported successfully.", "Success");
         }
 
         #endregion

@@ -132,6 +132,7 @@ namespace PeptideVariabilityProgram
             {
                 dataNotLoadedLabel.Text = "Data Loaded";
                 dataNotLoadedLabel.ForeColor = Color.Green;
+                new ResultsView(fragmentResults, peptideLibrary).Show();
             }
             else
             {

@@ -83,14 +83,14 @@ namespace PeptideVariabilityProgram.FileInteraction
         }
 
         // Returns the cleavage sites of the sequence within its parent sequence from the peptide library
-        public static List<int> GetCleavageSites(string sequence, string accentionNumber, List<OligopeptideLibraryEntry> peptideLibrary)
+        public static List<int> GetCleavageSites(string fragmentSequence_param, string accessionNumber_param, List<OligopeptideLibraryEntry> peptideLibrary_param)
         {
             List<int> returnList = new List<int>();
-            if (sequence != "")
+            if (fragmentSequence_param != "")
             {
                 // First throws when no entry has this accession number, and takes the first when
                 // several do.
-                string parentSequence = peptideLibrary.Where(p => p.AccentionNumber == accentionNumber).Select<OligopeptideLibraryEntry, string>(delegate(OligopeptideLibraryEntry p)
+                string parentSequence = peptideLibrary_param.Where(p => p.AccentionNumber == accessionNumber_param).Select<OligopeptideLibraryEntry, string>(delegate(OligopeptideLibraryEntry p)
                 {
                     return p.Sequence;
                 }).First<string>();
@@ -100,12 +100,12 @@ namespace PeptideVariabilityProgram.FileInteraction
                 {
                     // Only the first matching position is used, because the loop breaks on a
                     // match.
-                    if (sequence[0] == parentSequence[k] || (parentSequence[k] == 'M' && sequence[0] == 'L'))
+                    if (fragmentSequence_param[0] == parentSequence[k] || (parentSequence[k] == 'M' && fragmentSequence_param[0] == 'L'))
                     {
                         bool matchPossible = true;
-                        for (int j = 0; j < sequence.Length && k + j < parentSequence.Length; j++)
+                        for (int j = 0; j < fragmentSequence_param.Length && k + j < parentSequence.Length; j++)
                         {
-                            if (parentSequence[k + j] != sequence[j] && parentSequence[k + j] != 'M' && sequence[j] != 'L')
+                            if (parentSequence[k + j] != fragmentSequence_param[j] && parentSequence[k + j] != 'M' && fragmentSequence_param[j] != 'L')
                             {
                                 matchPossible = false;
                             }
@@ -113,7 +113,7 @@ namespace PeptideVariabilityProgram.FileInteraction
                         if (matchPossible)
                         {
                             from = k;
-                            to = k + sequence.Length;
+                            to = k + fragmentSequence_param.Length;
                             break;
                         }
                     }
@@ -151,25 +151,25 @@ namespace PeptideVariabilityProgram.FileInteraction
         }
 
         // Returns the cleaved bond string trimmed or padded with X on each side of the cleavage location
-        public static string GetPaddedCleavageSiteString(string cleavedBondString, int cleavageLocation, int righthPaddingLength, int leftPaddingLength)
+        public static string GetPaddedCleavageSiteString(string fragmentSequence_param, int cleavageSite_param, int rightPaddingLength, int leftPaddingLength)
         {
-            StringBuilder sb = new StringBuilder(cleavedBondString);
+            StringBuilder sb = new StringBuilder(fragmentSequence_param);
             // Worked example: "ABCDEF" at location 2 with right 3 and left 1 trims to "ABCDE" and
             // then to "BCDE". Right 6 would append "XX". A length of 0 or less leaves that side
             // untouched.
-            int sbRightLength = sb.Length - cleavageLocation;
-            int sbLeftLength = cleavageLocation;
+            int sbRightLength = sb.Length - cleavageSite_param;
+            int sbLeftLength = cleavageSite_param;
             // The right side is done first, because trimming or padding the left shifts
-            // cleavageLocation.
-            if (righthPaddingLength > 0)
+            // cleavageSite_param.
+            if (rightPaddingLength > 0)
             {
-                if (righthPaddingLength < sbRightLength)
+                if (rightPaddingLength < sbRightLength)
                 {
-                    sb.Remove(cleavageLocation + righthPaddingLength, sb.Length - (cleavageLocation + righthPaddingLength));
+                    sb.Remove(cleavageSite_param + rightPaddingLength, sb.Length - (cleavageSite_param + rightPaddingLength));
                 }
                 else
                 {
-                    for (int i = 0; i < righthPaddingLength - sbRightLength; i++)
+                    for (int i = 0; i < rightPaddingLength - sbRightLength; i++)
                     {
                         sb.Append('X');
                     }
@@ -196,24 +196,24 @@ namespace PeptideVariabilityProgram.FileInteraction
         /// Returns the parent sequence with '^' at each cleavage site, optionally lowercasing the
         /// segments that do not match the fragment.
         /// </summary>
-        public static string GetParentLengthCleavageSiteString(string sequence, string parentSequence, string accentionNumber, bool lowercaseMissingSequenceElements, List<OligopeptideLibraryEntry> peptideLibrary)
+        public static string GetParentLengthCleavageSiteString(string precursorsSequence_param, string parentSequence_param, string accessionNumber_param, bool withBracketsNotation_param, List<OligopeptideLibraryEntry> peptideLibrary_param)
         {
-            StringBuilder returnSB = new StringBuilder(parentSequence);
+            StringBuilder returnSB = new StringBuilder(parentSequence_param);
             // Inserting from the highest index down keeps the lower indices valid. For example,
             // "ABCDEFG" with sites 2 and 5 gives "AB^CDE^FG".
-            IEnumerable<int> listToStringArrayAndSort = from x in GetCleavageSites(sequence, accentionNumber, peptideLibrary)
+            IEnumerable<int> listToStringArrayAndSort = from x in GetCleavageSites(precursorsSequence_param, accessionNumber_param, peptideLibrary_param)
                                                         orderby x descending
                                                         select x;
             if (listToStringArrayAndSort.Count<int>() == 0)
             {
                 // With no sites the parent is returned unmarked and not lowercased.
-                return parentSequence;
+                return parentSequence_param;
             }
             foreach (int i in listToStringArrayAndSort)
             {
                 returnSB.Insert(i, '^');
             }
-            if (lowercaseMissingSequenceElements)
+            if (withBracketsNotation_param)
             {
                 string[] splitter = returnSB.ToString().Split(new char[]
                 {
@@ -224,7 +224,7 @@ namespace PeptideVariabilityProgram.FileInteraction
                 {
                     // Segments matching the fragment stay uppercase. For example, "AB^CDE^FG"
                     // becomes "ab^CDE^fg".
-                    if (DoSequencesMatch(sequence, splitter[j]))
+                    if (DoSequencesMatch(precursorsSequence_param, splitter[j]))
                     {
                         newsb.Append(splitter[j]);
                     }
