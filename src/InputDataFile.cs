@@ -40,71 +40,79 @@ namespace PeptideVariabilityProgram
                 return listOfFragmentResults;
             }
 
-            //Scan header file and load column placements
-            List<FileColumnPlacementContainer> fileInputKeysList = DetermineColumnPlacementsInFile(SR, GetFileColumnEntries(SR));
-
-            // GetFileColumnEntries is evaluated first as the argument. It consumes the lines
-            // through the sample-name row, which leaves the stream at the title row that
-            // DetermineColumnPlacementsInFile reads.
-            if (!ValidFileColumnPlacementContainer(fileInputKeysList))
+            // The reader is closed on every way out, a rejected file or an exception included.
+            try
             {
-                return listOfFragmentResults;
-            }
+                //Scan header file and load column placements
+                List<FileColumnPlacementContainer> fileInputKeysList = DetermineColumnPlacementsInFile(SR, GetFileColumnEntries(SR));
 
-            String[] currentEntrySplit = new String[80];
-            String tempAccNumber = "";
-            int tempAccVal = 0;
-            String formatedTempAccVal = "";
-            //Read subsequent lines and load them into FragmentResults
-            while (!SR.EndOfStream)
-            {
-                //Split the current string on tab character and load it into an array
-                currentEntrySplit = SR.ReadLine().Split('\t');
-                // accNumber is static and holds whatever the last title-row scan set.
-                tempAccNumber = currentEntrySplit[FileColumnPlacementContainer.accNumber];
-                // The first three characters are kept as a prefix and the rest is zero-padded to
-                // three digits, e.g. "ABC7" gives "ABC007", "ABC42" gives "ABC042", and "ABC123"
-                // stays as is.
-                if (Int32.TryParse(tempAccNumber.Substring(3), out tempAccVal))
+                // GetFileColumnEntries is evaluated first as the argument. It consumes the lines
+                // through the sample-name row, which leaves the stream at the title row that
+                // DetermineColumnPlacementsInFile reads.
+                if (!ValidFileColumnPlacementContainer(fileInputKeysList))
                 {
-                    if (tempAccVal < 10)
+                    return listOfFragmentResults;
+                }
+
+                String[] currentEntrySplit = new String[80];
+                String tempAccNumber = "";
+                int tempAccVal = 0;
+                String formatedTempAccVal = "";
+                //Read subsequent lines and load them into FragmentResults
+                while (!SR.EndOfStream)
+                {
+                    //Split the current string on tab character and load it into an array
+                    currentEntrySplit = SR.ReadLine().Split('\t');
+                    // accNumber is static and holds what this file's title-row scan set.
+                    tempAccNumber = currentEntrySplit[FileColumnPlacementContainer.accNumber];
+                    // The first three characters are kept as a prefix and the rest is zero-padded to
+                    // three digits, e.g. "ABC7" gives "ABC007", "ABC42" gives "ABC042", and "ABC123"
+                    // stays as is, as does an accession whose rest is not a number.
+                    formatedTempAccVal = tempAccNumber;
+                    if (Int32.TryParse(tempAccNumber.Substring(3), out tempAccVal))
                     {
-                        formatedTempAccVal = tempAccNumber.Remove(3) + "00" + tempAccVal;
+                        if (tempAccVal < 10)
+                        {
+                            formatedTempAccVal = tempAccNumber.Remove(3) + "00" + tempAccVal;
+                        }
+
+                        else if (tempAccVal < 100 && tempAccVal > 9)
+                        {
+                            formatedTempAccVal = tempAccNumber.Remove(3) + "0" + tempAccVal;
+                        }
+
+                        else
+                        {
+                            formatedTempAccVal = tempAccNumber;
+                        }
                     }
 
-                    else if (tempAccVal < 100 && tempAccVal > 9)
+                    // Grouping uses the raw accession, so "ABC7" and "ABC007" become separate results.
+                    // Each row scans the whole list.
+                    IEnumerable<FragmentResult> tempList = listOfFragmentResults.Where(p => p.accentionNumber == tempAccNumber);
+                    FragmentResult fragResult;
+                    if (tempList.Count() == 0)
                     {
-                        formatedTempAccVal = tempAccNumber.Remove(3) + "0" + tempAccVal;
+                        fragResult = new FragmentResult();
+                        fragResult.accentionNumber = tempAccNumber;
+                        // The padded form is stored only when the result is created, taken from that
+                        // first row.
+                        fragResult._multiDigitAccentionNumber = formatedTempAccVal;
+                        listOfFragmentResults.Add(fragResult);
                     }
-
                     else
                     {
-                        formatedTempAccVal = tempAccNumber;
+                        fragResult = tempList.First();
                     }
+                    // Every data row adds exactly one timeline.
+                    fragResult._fragmentTimelines.Add(GetCurrentTimeLine(currentEntrySplit, fileInputKeysList));
                 }
-
-                // Grouping uses the raw accession, so "ABC7" and "ABC007" become separate results.
-                // Each row scans the whole list.
-                IEnumerable<FragmentResult> tempList = listOfFragmentResults.Where(p => p.accentionNumber == tempAccNumber);
-                FragmentResult fragResult;
-                if (tempList.Count() == 0)
-                {
-                    fragResult = new FragmentResult();
-                    fragResult.accentionNumber = tempAccNumber;
-                    // The padded form is stored only when the result is created, taken from that
-                    // first row.
-                    fragResult._multiDigitAccentionNumber = formatedTempAccVal;
-                    listOfFragmentResults.Add(fragResult);
-                }
-                else
-                {
-                    fragResult = tempList.First();
-                }
-                // Every data row adds exactly one timeline.
-                fragResult._fragmentTimelines.Add(GetCurrentTimeLine(currentEntrySplit, fileInputKeysList));
             }
-            //close reader
-            SR.Close();
+            finally
+            {
+                //close reader
+                SR.Close();
+            }
 
             //return object list;
             return listOfFragmentResults;
@@ -124,6 +132,11 @@ namespace PeptideVariabilityProgram
             while (!SR.EndOfStream)
             {
                 String temp = SR.ReadLine().TrimStart('>');
+                // A blank line, such as one that ends the file, is not a header.
+                if (temp == "")
+                {
+                    continue;
+                }
                 tempArray = temp.Split('|');
                 String tempSeq = SR.ReadLine();
 
@@ -151,7 +164,8 @@ namespace PeptideVariabilityProgram
             //Find all of the data samples in the header
             do
             {
-                tempArray = SR.ReadLine().Split('\t');
+                // The end of the file reads as an empty row, which names no sample.
+                tempArray = (SR.ReadLine() ?? "").Split('\t');
             } while (tempArray[0].Contains("Search Name:"));
             for (int i = 0; i < tempArray.Count(); i++)
             {
@@ -175,7 +189,9 @@ namespace PeptideVariabilityProgram
         {
             String[] tempArray;
             //grab the title row elements
-            tempArray = SR.ReadLine().Split('\t');
+            tempArray = (SR.ReadLine() ?? "").Split('\t');
+            // -1 until this file's title row shows an "Acc #" column.
+            FileColumnPlacementContainer.accNumber = -1;
             //grab the acc # column value first
             for (int i = 0; i < tempArray.Count(); i++)
             {
@@ -190,11 +206,15 @@ namespace PeptideVariabilityProgram
             foreach (FileColumnPlacementContainer fce in FCEList)
             {
                 // The scan starts at the sample's start column and ends once all four columns are
-                // set (-1 means not found); later matches before that point overwrite earlier
-                // ones. If a block lacks a column, the scan continues into the next sample's block
-                // and takes that column from there.
+                // set (-1 means not found), or at the next sample's start column, so a column
+                // that a block lacks stays -1; later matches before that point overwrite earlier
+                // ones.
                 for (int i = fce.ColumnStartNumber; i < tempArray.Count(); i++)
                 {
+                    if (i > fce.ColumnStartNumber && FCEList.Any(x => x.ColumnStartNumber == i))
+                    {
+                        break;
+                    }
                     if (tempArray[i] == "Area") { fce.inputFileColumnPlacement.Area = i; }
                     if (tempArray[i] == "DB Peptide") { fce.inputFileColumnPlacement.DBPeptide = i; }
                     if (tempArray[i] == "Intensity") { fce.inputFileColumnPlacement.Intensity = i; }
@@ -281,14 +301,20 @@ namespace PeptideVariabilityProgram
         }
 
         /// <summary>
-        /// A sample missing Score or DB Peptide rejects the file. A missing Area or Intensity only
-        /// warns, once for each such sample.
+        /// A file without an "Acc #" column, or a sample missing Score or DB Peptide, rejects the
+        /// file. A missing Area or Intensity only warns, once for each such sample.
         /// </summary>
         private bool ValidFileColumnPlacementContainer(List<FileColumnPlacementContainer> FCE)
         {
             if (FCE.Count == 0)
             {
                 MessageBox.Show("The data file does not appear to be in the correct format as no column headers were identifiable.", "Read File Failed", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return false;
+            }
+
+            if (FileColumnPlacementContainer.accNumber == -1)
+            {
+                MessageBox.Show("The data file does not have an \"Acc #\" column. It is required for this program to function.", "Read File Failed", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return false;
             }
 

@@ -126,13 +126,15 @@ namespace PeptideVariabilityProgram
 
         private void SelectOutputLocationButton_Click(object sender, EventArgs e)
         {
-            FolderBrowserDialog FBD = new FolderBrowserDialog();
-            FBD.ShowNewFolderButton = true;
-            // The path changes only when the user confirms, so cancelling keeps the previous
-            // location.
-            if(FBD.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+            using (FolderBrowserDialog FBD = new FolderBrowserDialog())
             {
-                outputLocationTextBox.Text = FBD.SelectedPath;
+                FBD.ShowNewFolderButton = true;
+                // The path changes only when the user confirms, so cancelling keeps the previous
+                // location.
+                if(FBD.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+                {
+                    outputLocationTextBox.Text = FBD.SelectedPath;
+                }
             }
         }
 

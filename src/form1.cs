@@ -92,8 +92,8 @@ namespace PeptideVariabilityProgram
 
             if (ofd.ShowDialog() == DialogResult.OK)
             {
-                // The check is case-sensitive, so a name ending in ".TXT" shows the message.
-                if (ofd.FileName.EndsWith(".txt") == true)
+                // The check ignores case, as the dialog's filter does, so ".TXT" is accepted.
+                if (ofd.FileName.EndsWith(".txt", StringComparison.OrdinalIgnoreCase) == true)
                 {
                     libraryFileTextBox.Text = ofd.FileName;
                 }
@@ -152,7 +152,7 @@ namespace PeptideVariabilityProgram
 
             if (ofd.ShowDialog() == DialogResult.OK)
             {
-                if (ofd.FileName.EndsWith(".txt") == true)
+                if (ofd.FileName.EndsWith(".txt", StringComparison.OrdinalIgnoreCase) == true)
                 {
                     reportSearchCompareTextBox.Text = ofd.FileName;
                 }
@@ -262,9 +262,9 @@ namespace PeptideVariabilityProgram
 
                 LeftPaddingLength = 0;
                 RightPaddingLength = 0;
-                // Because of the short-circuit, a bad right value skips parsing the left one, so
-                // both stay 0. TryParse also sets its out value to 0 on failure.
-                if (Int32.TryParse(rightPaddingLengthTextBox.Text, out RightPaddingLength) == false ||
+                // Both values are parsed, so only the one that is not a number is 0. TryParse sets
+                // its out value to 0 on failure.
+                if (Int32.TryParse(rightPaddingLengthTextBox.Text, out RightPaddingLength) == false |
                     Int32.TryParse(leftPaddingLengthTextBox.Text, out LeftPaddingLength) == false)
                 {
                     MessageBox.Show("One of your paddings does not register as a number and will be considered 0.", "Alert");                    

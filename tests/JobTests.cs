@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Text;
 using System.Threading;
 using PeptideVariabilityProgram;
@@ -79,6 +80,31 @@ namespace SearchCompareSummarizer.Tests
             Assert.Equal(150, second.timepoints[5].Area);
             Assert.Equal("RunA_NEC", second.NEControls.Single().SampleName);
             Assert.Equal(8, second.NEControls.Single().Score);
+        }
+
+        [Fact]
+        public void HeaderScanEndsWithTheFileAndKeepsEachColumnInsideItsSampleBlock()
+        {
+            // Through ImportFileData both files end in a message box, so the two scans it runs
+            // are called here in its order.
+            InputDataFile inputDataFile = new InputDataFile();
+            MethodInfo getEntries = typeof(InputDataFile).GetMethod("GetFileColumnEntries", BindingFlags.NonPublic | BindingFlags.Instance);
+            MethodInfo determine = typeof(InputDataFile).GetMethod("DetermineColumnPlacementsInFile", BindingFlags.NonPublic | BindingFlags.Instance);
+            List<FileColumnPlacementContainer> Scan(string file)
+            {
+                using (StreamReader SR = new StreamReader(new MemoryStream(Encoding.ASCII.GetBytes(file))))
+                {
+                    return (List<FileColumnPlacementContainer>)determine.Invoke(inputDataFile, new object[] { SR, getEntries.Invoke(inputDataFile, new object[] { SR }) });
+                }
+            }
+
+            Assert.Empty(Scan("Search Name: demo\n"));
+            // RunA_t0's block lacks an Area column; the one at column 7 is RunA_t10's.
+            List<FileColumnPlacementContainer> placements = Scan(
+                "\tRunA_t0\t\t\tRunA_t10\t\t\t\n" +
+                "Acc #\tDB Peptide\tScore\tIntensity\tDB Peptide\tScore\tIntensity\tArea\n");
+            Assert.Equal(new[] { -1, 7 }, placements.Select(p => p.inputFileColumnPlacement.Area));
+            Assert.Equal(new[] { 2, 5 }, placements.Select(p => p.inputFileColumnPlacement.Score));
         }
 
         [Fact]

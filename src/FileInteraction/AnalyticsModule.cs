@@ -99,10 +99,11 @@ namespace PeptideVariabilityProgram.FileInteraction
                 for (int k = 0; k < parentSequence.Count<char>(); k++)
                 {
                     // Only the first matching position is used, because the loop breaks on a
-                    // match.
-                    if (fragmentSequence_param[0] == parentSequence[k] || (parentSequence[k] == 'M' && fragmentSequence_param[0] == 'L'))
+                    // match. The first residue follows the same rule as the rest, and the whole
+                    // fragment must lie within the parent.
+                    if (fragmentSequence_param[0] == parentSequence[k] || parentSequence[k] == 'M' || fragmentSequence_param[0] == 'L')
                     {
-                        bool matchPossible = true;
+                        bool matchPossible = k + fragmentSequence_param.Length <= parentSequence.Length;
                         for (int j = 0; j < fragmentSequence_param.Length && k + j < parentSequence.Length; j++)
                         {
                             if (parentSequence[k + j] != fragmentSequence_param[j] && parentSequence[k + j] != 'M' && fragmentSequence_param[j] != 'L')

@@ -592,10 +592,12 @@ namespace PeptideVariabilityProgram.FileInteraction
             }
             // File.Create overwrites any existing file. Nothing is written until all rows are
             // built, so an exception earlier leaves no file and WriteComplete is never raised.
-            StreamWriter SW = new StreamWriter(System.IO.File.Create(dataWritePackagingForMultiThreading._FileName));
-            SW.AutoFlush = true;
-            SW.Write(occuranceBasedAnalytics.ToString() + "\n\n\n" + NotMatched.ToString() + "\n\n\n" + experimentalMatched.ToString());
-            SW.Close();
+            // The writer is closed even when a write fails.
+            using (StreamWriter SW = new StreamWriter(System.IO.File.Create(dataWritePackagingForMultiThreading._FileName)))
+            {
+                SW.AutoFlush = true;
+                SW.Write(occuranceBasedAnalytics.ToString() + "\n\n\n" + NotMatched.ToString() + "\n\n\n" + experimentalMatched.ToString());
+            }
             // Completion is signalled only after the writer is closed, so listeners can open the
             // file at once. The delegate runs on this worker thread.
             WriteComplete();
