@@ -16,16 +16,16 @@ namespace PeptideVariabilityProgram
         public form1()
         {
             InitializeComponent();
-            // TextChanged, not LostFocus, drives this handler, so the library reloads on every
-            // keystroke and whenever the Select File dialog sets the path.
-            libraryFileTextBox.TextChanged += libraryFileTextBox_LostFocus;
+            // The library reloads on every keystroke and whenever the Select File dialog sets the
+            // path.
+            libraryFileTextBox.TextChanged += libraryFileTextBox_TextChanged;
         }
 
         /// <summary>
         /// Validates the library path and loads it into peptideLibrary, reporting the result on the
         /// label. An empty box resets the label to its neutral blue state.
         /// </summary>
-        private void libraryFileTextBox_LostFocus(object sender, EventArgs e)
+        private void libraryFileTextBox_TextChanged(object sender, EventArgs e)
         {
             if(libraryFileTextBox.Text.Count() == 0)
             {
