@@ -20,7 +20,7 @@ namespace PeptideVariabilityProgram
             this.libraryFileButton = new System.Windows.Forms.Button();
             this.label1 = new System.Windows.Forms.Label();
             this.libraryFileTextBox = new System.Windows.Forms.TextBox();
-            this.button3 = new System.Windows.Forms.Button();
+            this.loadDataButton = new System.Windows.Forms.Button();
             this.reportSearchCompareTextBox = new System.Windows.Forms.TextBox();
             this.label4 = new System.Windows.Forms.Label();
             this.reportSearchCompareButton = new System.Windows.Forms.Button();
@@ -60,15 +60,15 @@ namespace PeptideVariabilityProgram
             this.libraryFileTextBox.Size = new System.Drawing.Size(266, 20);
             this.libraryFileTextBox.TabIndex = 4;
             // 
-            // button3
+            // loadDataButton
             // 
-            this.button3.Location = new System.Drawing.Point(12, 138);
-            this.button3.Name = "button3";
-            this.button3.Size = new System.Drawing.Size(94, 23);
-            this.button3.TabIndex = 7;
-            this.button3.Text = "Load";
-            this.button3.UseVisualStyleBackColor = true;
-            this.button3.Click += new System.EventHandler(this.LoadDataButton_Click);
+            this.loadDataButton.Location = new System.Drawing.Point(12, 138);
+            this.loadDataButton.Name = "loadDataButton";
+            this.loadDataButton.Size = new System.Drawing.Size(94, 23);
+            this.loadDataButton.TabIndex = 7;
+            this.loadDataButton.Text = "Load";
+            this.loadDataButton.UseVisualStyleBackColor = true;
+            this.loadDataButton.Click += new System.EventHandler(this.LoadDataButton_Click);
             // 
             // reportSearchCompareTextBox
             // 
@@ -186,7 +186,7 @@ namespace PeptideVariabilityProgram
             this.Controls.Add(this.reportSearchCompareTextBox);
             this.Controls.Add(this.label4);
             this.Controls.Add(this.reportSearchCompareButton);
-            this.Controls.Add(this.button3);
+            this.Controls.Add(this.loadDataButton);
             this.Controls.Add(this.libraryFileTextBox);
             this.Controls.Add(this.label1);
             this.Controls.Add(this.libraryFileButton);
@@ -202,7 +202,7 @@ namespace PeptideVariabilityProgram
         private System.Windows.Forms.Button libraryFileButton;
         private System.Windows.Forms.Label label1;
         private System.Windows.Forms.TextBox libraryFileTextBox;
-        private System.Windows.Forms.Button button3;
+        private System.Windows.Forms.Button loadDataButton;
         private System.Windows.Forms.TextBox reportSearchCompareTextBox;
         private System.Windows.Forms.Label label4;
         private System.Windows.Forms.Button reportSearchCompareButton;
