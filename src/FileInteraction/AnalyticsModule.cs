@@ -18,7 +18,7 @@ namespace PeptideVariabilityProgram.FileInteraction
             {
                 // No match and more than one match both fail, so duplicate library accession
                 // numbers are rejected as well as missing ones.
-                if (peptideLibrary.Where(x => x.AccentionNumber == fr.accentionNumber).Count<OligopeptideLibraryEntry>() != 1)
+                if (peptideLibrary.Where(x => x.AccentionNumber == fr.accentionNumber).Count() != 1)
                 {
                     return false;
                 }
@@ -59,21 +59,13 @@ namespace PeptideVariabilityProgram.FileInteraction
                     {
                         result.sequenceToTimeToNumberOfOccurancesDictionary[ft.Sequence].NECOccurances++;
                     }
-                    string[] exp_splits = nec.SampleName.Split(new char[]
-                    {
-                        '_'
-                    });
+                    string[] exp_splits = nec.SampleName.Split('_');
                     // A control counts as experiment-matched when the first '_' segment of its
                     // sample name contains the first '_' segment of the timeline's first timepoint
                     // sample name. For example, "A1_neg" matches "A1_t0". First throws if the
                     // timeline has no timepoints.
-                    if (exp_splits.Count<string>() > 0 && ft.timepoints.First<KeyValuePair<int, FragmentTimepoint>>().Value.SampleName.Split(new char[]
-                    {
-                        '_'
-                    }).Count<string>() > 0 && exp_splits[0].Contains(ft.timepoints.First<KeyValuePair<int, FragmentTimepoint>>().Value.SampleName.Split(new char[]
-                    {
-                        '_'
-                    })[0]) && nec.Score > 0)
+                    if (exp_splits.Count() > 0 && ft.timepoints.First().Value.SampleName.Split('_').Count() > 0
+                        && exp_splits[0].Contains(ft.timepoints.First().Value.SampleName.Split('_')[0]) && nec.Score > 0)
                     {
                         result.sequenceToTimeToNumberOfOccurancesDictionary[ft.Sequence].experimentalMatchedNECOccurances++;
                     }
@@ -90,13 +82,10 @@ namespace PeptideVariabilityProgram.FileInteraction
             {
                 // First throws when no entry has this accession number, and takes the first when
                 // several do.
-                string parentSequence = peptideLibrary_param.Where(p => p.AccentionNumber == accessionNumber_param).Select<OligopeptideLibraryEntry, string>(delegate(OligopeptideLibraryEntry p)
-                {
-                    return p.Sequence;
-                }).First<string>();
+                string parentSequence = peptideLibrary_param.Where(p => p.AccentionNumber == accessionNumber_param).Select(p => p.Sequence).First();
                 int from = -1;
                 int to = -1;
-                for (int k = 0; k < parentSequence.Count<char>(); k++)
+                for (int k = 0; k < parentSequence.Length; k++)
                 {
                     // Only the first matching position is used, because the loop breaks on a
                     // match. The first residue follows the same rule as the rest, and the whole
@@ -205,7 +194,7 @@ namespace PeptideVariabilityProgram.FileInteraction
             IEnumerable<int> listToStringArrayAndSort = from x in GetCleavageSites(precursorsSequence_param, accessionNumber_param, peptideLibrary_param)
                                                         orderby x descending
                                                         select x;
-            if (listToStringArrayAndSort.Count<int>() == 0)
+            if (listToStringArrayAndSort.Count() == 0)
             {
                 // With no sites the parent is returned unmarked and not lowercased.
                 return parentSequence_param;
@@ -216,10 +205,7 @@ namespace PeptideVariabilityProgram.FileInteraction
             }
             if (withBracketsNotation_param)
             {
-                string[] splitter = returnSB.ToString().Split(new char[]
-                {
-                    '^'
-                });
+                string[] splitter = returnSB.ToString().Split('^');
                 StringBuilder newsb = new StringBuilder();
                 for (int j = 0; j < splitter.Length; j++)
                 {
