@@ -141,9 +141,9 @@ namespace PeptideVariabilityProgram.FileInteraction
         }
 
         // Returns the cleaved bond string trimmed or padded with X on each side of the cleavage location
-        public static string GetPaddedCleavageSiteString(string fragmentSequence_param, int cleavageSite_param, int rightPaddingLength, int leftPaddingLength)
+        public static string GetPaddedCleavageSiteString(string parentSequence_param, int cleavageSite_param, int rightPaddingLength, int leftPaddingLength)
         {
-            StringBuilder sb = new StringBuilder(fragmentSequence_param);
+            StringBuilder sb = new StringBuilder(parentSequence_param);
             // Worked example: "ABCDEF" at location 2 with right 3 and left 1 trims to "ABCDE" and
             // then to "BCDE". Right 6 would append "XX". A length of 0 or less leaves that side
             // untouched.
@@ -186,24 +186,24 @@ namespace PeptideVariabilityProgram.FileInteraction
         /// Returns the parent sequence with '^' at each cleavage site, optionally lowercasing the
         /// segments that do not match the fragment.
         /// </summary>
-        public static string GetParentLengthCleavageSiteString(string precursorsSequence_param, string parentSequence_param, string accessionNumber_param, bool withBracketsNotation_param, List<OligopeptideLibraryEntry> peptideLibrary_param)
+        public static string GetParentLengthCleavageSiteString(string precursorsSequence_param, string parentSequence_param, string accessionNumber_param, bool lowercaseMissingSequenceElements_param, List<OligopeptideLibraryEntry> peptideLibrary_param)
         {
             StringBuilder returnSB = new StringBuilder(parentSequence_param);
             // Inserting from the highest index down keeps the lower indices valid. For example,
             // "ABCDEFG" with sites 2 and 5 gives "AB^CDE^FG".
-            IEnumerable<int> listToStringArrayAndSort = from x in GetCleavageSites(precursorsSequence_param, accessionNumber_param, peptideLibrary_param)
-                                                        orderby x descending
-                                                        select x;
-            if (listToStringArrayAndSort.Count() == 0)
+            IEnumerable<int> cleavageSitesDescending = from x in GetCleavageSites(precursorsSequence_param, accessionNumber_param, peptideLibrary_param)
+                                                       orderby x descending
+                                                       select x;
+            if (cleavageSitesDescending.Count() == 0)
             {
                 // With no sites the parent is returned unmarked and not lowercased.
                 return parentSequence_param;
             }
-            foreach (int i in listToStringArrayAndSort)
+            foreach (int i in cleavageSitesDescending)
             {
                 returnSB.Insert(i, '^');
             }
-            if (withBracketsNotation_param)
+            if (lowercaseMissingSequenceElements_param)
             {
                 string[] splitter = returnSB.ToString().Split('^');
                 StringBuilder newsb = new StringBuilder();

@@ -101,7 +101,7 @@ namespace PeptideVariabilityProgram.FileInteraction
                             precursorsSequence_param: FT.Sequence,
                             parentSequence_param: accentionNumberPeptideSequence,
                             accessionNumber_param: fragmentResult.accentionNumber,
-                            withBracketsNotation_param: true,
+                            lowercaseMissingSequenceElements_param: true,
                             peptideLibrary_param: _peptideLibrary);
                     combineScores = true;
                     // combineScores stays true only when every timepoint's Score + Intensity +
@@ -125,7 +125,7 @@ namespace PeptideVariabilityProgram.FileInteraction
                         if (cleavageLocationText.Contains('^'))
                         {
                             paddedSequence = AnalyticsModule.GetPaddedCleavageSiteString(
-                                fragmentSequence_param: accentionNumberPeptideSequence,
+                                parentSequence_param: accentionNumberPeptideSequence,
                                 cleavageSite_param: cleavageLocation,
                                 rightPaddingLength: rigthPaddingLength,
                                 leftPaddingLength: leftPaddingLength);
@@ -297,7 +297,7 @@ namespace PeptideVariabilityProgram.FileInteraction
                          precursorsSequence_param: sequenceString.Key,
                          parentSequence_param: accentionNumberPeptideSequence,
                          accessionNumber_param: fragmentResult.accentionNumber,
-                         withBracketsNotation_param: true,
+                         lowercaseMissingSequenceElements_param: true,
                          peptideLibrary_param: _peptideLibrary) + '\t');
                     var sortedTimeAndOccurancesByTime = sequenceString.Value.timepointToNumberOfOccurancesDictionary.OrderBy(x => x.Key);
                     foreach (KeyValuePair<int, int> keyValPair in sortedTimeAndOccurancesByTime)
@@ -410,7 +410,7 @@ namespace PeptideVariabilityProgram.FileInteraction
                             precursorsSequence_param: FT.Sequence,
                             parentSequence_param: accentionNumberPeptideSequence,
                             accessionNumber_param: fragmentResult.accentionNumber,
-                            withBracketsNotation_param: true,
+                            lowercaseMissingSequenceElements_param: true,
                             peptideLibrary_param: dataWritePackagingForMultiThreading._peptideLibrary);
                     combineScores = true;
                     if (FT.timepoints.Select(p => p.Value.Score + p.Value.Intensity + p.Value.Area).Sum() > 0)
@@ -428,7 +428,7 @@ namespace PeptideVariabilityProgram.FileInteraction
                         if (cleavageLocationText.Contains('^'))
                         {
                             paddedSequence = AnalyticsModule.GetPaddedCleavageSiteString(
-                                fragmentSequence_param: accentionNumberPeptideSequence,
+                                parentSequence_param: accentionNumberPeptideSequence,
                                 cleavageSite_param: cleavageLocation,
                                 rightPaddingLength: dataWritePackagingForMultiThreading._rightPaddingLength,
                                 leftPaddingLength: dataWritePackagingForMultiThreading._leftPaddingLength);
@@ -563,7 +563,7 @@ namespace PeptideVariabilityProgram.FileInteraction
                          precursorsSequence_param: sequenceString.Key,
                          parentSequence_param: accentionNumberPeptideSequence,
                          accessionNumber_param: fragmentResult.accentionNumber,
-                         withBracketsNotation_param: true,
+                         lowercaseMissingSequenceElements_param: true,
                          peptideLibrary_param: dataWritePackagingForMultiThreading._peptideLibrary) + '\t');
                     var sortedTimeAndOccurancesByTime = sequenceString.Value.timepointToNumberOfOccurancesDictionary.OrderBy(x => x.Key);
                     foreach (KeyValuePair<int, int> keyValPair in sortedTimeAndOccurancesByTime)
