@@ -19,7 +19,7 @@ namespace PeptideVariabilityProgram.FileInteraction
         /// run on the worker thread, so UI handlers need to marshal back to the UI thread.
         /// </summary>
         public delegate void IncrementProgressBarDelegate();
-        public OutputFile.IncrementProgressBarDelegate IncrementProgressBar;
+        public IncrementProgressBarDelegate IncrementProgressBar;
 
         /// <summary>
         /// This delegate is invoked once after the threaded overload has closed its file.
@@ -31,12 +31,12 @@ namespace PeptideVariabilityProgram.FileInteraction
         /// Writes the data to file.
         /// </summary>
         /// <param name="SW">The sw.</param>
-        /// <param name="rigthPaddingLength">Length of the rigth padding.</param>
+        /// <param name="rightPaddingLength">Length of the right padding.</param>
         /// <param name="leftPaddingLength">Length of the left padding.</param>
         /// <param name="separateNECs">if set to <c>true</c> [separate NECs].</param>
         /// <param name="_fragmentResults">The fragment results.</param>
         /// <param name="_peptideLibrary">The peptide library.</param>
-        public void WriteDataToFile(StreamWriter SW, int rigthPaddingLength, int leftPaddingLength, bool separateNECs, List<FragmentResult> _fragmentResults, List<OligopeptideLibraryEntry> _peptideLibrary)
+        public void WriteDataToFile(StreamWriter SW, int rightPaddingLength, int leftPaddingLength, bool separateNECs, List<FragmentResult> _fragmentResults, List<OligopeptideLibraryEntry> _peptideLibrary)
         {
             StringBuilder occuranceBasedAnalytics = new StringBuilder();
             FragmentAnalyticsResult theresult;
@@ -127,7 +127,7 @@ namespace PeptideVariabilityProgram.FileInteraction
                             paddedSequence = AnalyticsModule.GetPaddedCleavageSiteString(
                                 parentSequence_param: accentionNumberPeptideSequence,
                                 cleavageSite_param: cleavageLocation,
-                                rightPaddingLength: rigthPaddingLength,
+                                rightPaddingLength: rightPaddingLength,
                                 leftPaddingLength: leftPaddingLength);
                         }
                         else
