@@ -54,7 +54,7 @@ namespace PeptideVariabilityProgram
                     return listOfFragmentResults;
                 }
 
-                String[] currentEntrySplit = new String[80];
+                String[] currentEntrySplit;
                 String tempAccNumber = "";
                 int tempAccVal = 0;
                 String formatedTempAccVal = "";
@@ -126,8 +126,7 @@ namespace PeptideVariabilityProgram
         public List<OligopeptideLibraryEntry> LoadOligoPeptideLibarary(StreamReader SR)
         {
             List<OligopeptideLibraryEntry> OligoLibraryList = new List<OligopeptideLibraryEntry>();
-            OligoLibraryList.Clear();
-            String[] tempArray = new String[3];
+            String[] tempArray;
 
             while (!SR.EndOfStream)
             {
